@@ -2,7 +2,6 @@ using System;
 using MagicCommanderLifeCounter.Core.Behaviors;
 using MagicCommanderLifeCounter.Core.CustomViews;
 using MagicCommanderLifeCounter.Core.Helpers;
-using MagicCommanderLifeCounter.Core.Models;
 using MvvmCross.Forms.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -12,6 +11,13 @@ namespace MagicCommanderLifeCounter.Core.Pages
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class IngamePage : MvxContentPage
     {
+        public IngamePage()
+        {
+            InitializeComponent();
+            // Hide the navigation bar; the page's own tappable frame runs BackCommand instead.
+            NavigationPage.SetHasNavigationBar(this, false);
+        }
+
         private sealed partial class PlayerTileTemplate
         {
             /// <summary>

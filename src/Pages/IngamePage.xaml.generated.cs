@@ -11,7 +11,7 @@ namespace MagicCommanderLifeCounter.Core.Pages {
 		/// </summary>
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "0.0.0.0")]
 		private void InitializeComponent() {
-			if (global::Xamarin.Forms.Internals.ResourceLoader.ResourceProvider != null && global::Xamarin.Forms.Internals.ResourceLoader.ResourceProvider("MagicCommanderLifeCounter.Core.Pages.IngamePage.xaml") != null) {
+			if (global::Xamarin.Forms.Internals.ResourceLoader.ResourceProvider != null && global::Xamarin.Forms.Internals.ResourceLoader.ResourceProvider(typeof(IngamePage).Assembly.GetName(), "MagicCommanderLifeCounter.Core.Pages.IngamePage.xaml") != null) {
 				this.__InitComponentRuntime();
 				return;
 			}
@@ -123,7 +123,7 @@ namespace MagicCommanderLifeCounter.Core.Pages {
 			__IngameContainerView1.SetBinding(global::Xamarin.Forms.Grid.RowSpanProperty, new global::Xamarin.Forms.Binding("IsMultiPlayer", converter: __ConvertTrueColorSecondExtension3));
 			__IngameContainerView1.SetValue(global::Xamarin.Forms.View.HorizontalOptionsProperty, global::Xamarin.Forms.LayoutOptions.FillAndExpand);
 			__IngameContainerView1.SetValue(global::Xamarin.Forms.View.VerticalOptionsProperty, global::Xamarin.Forms.LayoutOptions.FillAndExpand);
-			PlayerTemplateLoader __DataTemplate3Loader = new PlayerTemplateLoader();
+			PlayerTileTemplate __DataTemplate3Loader = new PlayerTileTemplate();
 			__DataTemplate3Loader.parentValues = new object[] {
 				__DataTemplate3,
 				__IngameContainerView1,
@@ -237,7 +237,7 @@ namespace MagicCommanderLifeCounter.Core.Pages {
 			__AdvancedFrame6.SetBinding(global::Xamarin.Forms.VisualElement.IsVisibleProperty, new global::Xamarin.Forms.Binding("IsMultiPlayer"));
 			__AdvancedFrame6.SetValue(global::MagicCommanderLifeCounter.Core.CustomViews.AdvancedFrame.InnerBackgroundProperty, global::Xamarin.Forms.Color.DarkRed);
 			__AdvancedFrame6.SetValue(global::MagicCommanderLifeCounter.Core.CustomViews.AdvancedFrame.RoundedCornersProperty, global::MagicCommanderLifeCounter.Core.CustomViews.AdvancedFrame.Corners.all);
-			__AdvancedFrame6.SetValue(global::MagicCommanderLifeCounter.Core.CustomViews.AdvancedFrame.BorderThicknessProperty, ((float)(new global::Xamarin.Forms.FloatTypeConverter().ConvertFromInvariantString("0"))));
+			__AdvancedFrame6.SetValue(global::MagicCommanderLifeCounter.Core.CustomViews.AdvancedFrame.BorderThicknessProperty, 0F);
 			__AdvancedFrame6.SetValue(global::Xamarin.Forms.View.HorizontalOptionsProperty, global::Xamarin.Forms.LayoutOptions.FillAndExpand);
 			__AdvancedFrame6.SetValue(global::Xamarin.Forms.View.VerticalOptionsProperty, global::Xamarin.Forms.LayoutOptions.FillAndExpand);
 			__TapGestureRecognizer4.SetBinding(global::Xamarin.Forms.TapGestureRecognizer.CommandProperty, new global::Xamarin.Forms.Binding("NextPlayerCommand"));
@@ -257,7 +257,7 @@ namespace MagicCommanderLifeCounter.Core.Pages {
 			__AdvancedFrame7.SetValue(global::MagicCommanderLifeCounter.Core.CustomViews.AdvancedFrame.RoundedCornersProperty, global::MagicCommanderLifeCounter.Core.CustomViews.AdvancedFrame.Corners.all);
 			__AdvancedFrame7.SetValue(global::Xamarin.Forms.View.HorizontalOptionsProperty, global::Xamarin.Forms.LayoutOptions.FillAndExpand);
 			__AdvancedFrame7.SetValue(global::Xamarin.Forms.View.VerticalOptionsProperty, global::Xamarin.Forms.LayoutOptions.FillAndExpand);
-			__AdvancedFrame7.SetValue(global::MagicCommanderLifeCounter.Core.CustomViews.AdvancedFrame.BorderThicknessProperty, ((float)(new global::Xamarin.Forms.FloatTypeConverter().ConvertFromInvariantString("0"))));
+			__AdvancedFrame7.SetValue(global::MagicCommanderLifeCounter.Core.CustomViews.AdvancedFrame.BorderThicknessProperty, 0F);
 			__TapGestureRecognizer5.SetBinding(global::Xamarin.Forms.TapGestureRecognizer.CommandProperty, new global::Xamarin.Forms.Binding("PauseGameCommand"));
 			__AdvancedFrame7.GestureRecognizers.Add(__TapGestureRecognizer5);
 			__Image7.SetValue(global::Xamarin.Forms.Image.AspectProperty, global::Xamarin.Forms.Aspect.AspectFit);
@@ -272,6 +272,15 @@ namespace MagicCommanderLifeCounter.Core.Pages {
 			__ContentView9.SetValue(global::Xamarin.Forms.ContentView.ContentProperty, __Grid4);
 			__Grid5.Children.Add(__ContentView9);
 			__parentView1.SetValue(global::Xamarin.Forms.ContentPage.ContentProperty, __Grid5);
+		}
+
+		private void __InitComponentRuntime() {
+			global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(IngamePage));
+		}
+
+		private sealed partial class PlayerTileTemplate {
+			internal object[] parentValues;
+			internal global::MagicCommanderLifeCounter.Core.Pages.IngamePage root;
 		}
 	}
 }

@@ -1,5 +1,5 @@
 using System;
-using MagicCommanderLifeCounter.Core.CustomViews.AdvancedFrame;
+using static MagicCommanderLifeCounter.Core.CustomViews.AdvancedFrame;
 using MvvmCross.Core.ViewModels;
 
 namespace MagicCommanderLifeCounter.Core.ViewModels
