@@ -447,6 +447,8 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
                         {
                             CommanderDamage[CommanderDamageId] += p;
                         }
+                        // Health changed before the tally, so death by commander damage is told here.
+                        RaisePropertyChanged(() => IsDead);
                     }
 
                     RaisePropertyChanged(() => HealthDisplay);
