@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using Acr.UserDialogs;
 using MagicCommanderLifeCounter.Core;
 using MagicCommanderLifeCounter.Core.Services;
@@ -68,11 +67,9 @@ namespace PhoneStandIn
         public void Touch(string line)
         {
             var parts = line.Trim().Split(' ', 2);
+            // An empty line only looks at the screen again.
             if (parts[0].Length == 0)
-            {
-                Update();
                 return;
-            }
             if (!int.TryParse(parts[0], out var number) || number < 1 || number > _touchables.Count)
             {
                 Console.WriteLine("(nothing to touch there)");
