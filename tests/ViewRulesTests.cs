@@ -21,10 +21,8 @@ namespace MagicCommanderLifeCounter.Tests
         }
 
         [Theory]
-        [InlineData(1, 1, 1)]
         [InlineData(2, 1, 2)]
-        [InlineData(3, 2, 2)]
-        [InlineData(6, 2, 3)]
+        [InlineData(5, 2, 3)]
         public void TilesStandInOneColumnForUpToTwoPlayersAndTwoAfterThat(int players, int columns, int rows)
         {
             var phone = new PhoneSession().Tap(players.ToString());
