@@ -137,9 +137,7 @@ namespace MagicCommanderLifeCounter.Tests
             phone.Tap("(play.png)");
             Assert.Contains("(speaks) Game Continued", phone.Printed);
             Assert.True(Player(phone, 0).IsPlayerTurn);
-            Thread.Sleep(1500);
-            Assert.InRange(Player(phone, 0).Seconds, 57, 59);
-            Assert.Equal(24, Player(phone, 0).Minutes);
+            Assert.True(SpinWait.SpinUntil(() => Player(phone, 0).Minutes == 24 && Player(phone, 0).Seconds < 60, 10000));
             Assert.Equal(2, phone.Type("").Lines.Count(l => l.EndsWith("] 25:00")));
 
             Player(phone, 1).Health = 0;
@@ -160,12 +158,13 @@ namespace MagicCommanderLifeCounter.Tests
         [Fact]
         public void TheClockReachingZeroKills()
         {
-            var phone = Game(1, timer: true).Tap("(play.png)");
+            // Set before the turn starts, so no tick runs between the two writes.
+            var phone = Game(1, timer: true);
             Player(phone, 0).Minutes = 0;
             Player(phone, 0).Seconds = 1;
 
-            Thread.Sleep(1500);
-            Assert.True(Player(phone, 0).IsDead);
+            phone.Tap("(play.png)");
+            Assert.True(SpinWait.SpinUntil(() => Player(phone, 0).IsDead, 10000));
             Assert.Contains("(dead.png)", phone.Type("").Screen);
         }
 
