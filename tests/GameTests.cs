@@ -67,15 +67,15 @@ namespace MagicCommanderLifeCounter.Tests
             Assert.Contains("39 (red)", phone.Lines);
             Assert.Equal(3, phone.Lines.Count(l => l.EndsWith("(commander.png)")));
 
-            // 21 from one commander is not enough, and another commander's damage counts on its
-            // own; the 22nd from one kills.
+            // 20 from one commander is not enough, and another commander's damage counts on its
+            // own; the 21st from one kills.
             phone.Tap("(commander.png)", 2);
-            for (int i = 0; i < 21; i++)
+            for (int i = 0; i < 20; i++)
                 phone.Tap("+", 1);
             phone.Tap("(commander.png)");
             Assert.False(Player(phone, 0).IsDead);
             phone.Tap("(commander.png)", 1);
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < 19; i++)
                 phone.Tap("+", 3);
             Assert.False(Player(phone, 1).IsDead);
             phone.Tap("+", 3);
@@ -191,22 +191,32 @@ namespace MagicCommanderLifeCounter.Tests
         [Fact]
         public void LeavingTheGameAsksFirst()
         {
-            var phone = Game(2).Tap("(back.png)", answers: "n\n");
+            var phone = Game(2, timer: true).Tap("(play.png)").Tap("(back.png)", answers: "n\n");
             Assert.Contains("Do you really want to exit the game?", phone.Printed);
             Assert.Equal("== IngamePage ==", phone.Lines[0]);
 
+            var game = phone.ViewModel<IngameViewModel>();
             phone.Tap("(back.png)", answers: "y\n");
             Assert.Equal("== MainPage ==", phone.Lines[0]);
+
+            // The left game's clocks stop.
+            var ticks = 0;
+            game.PropertyChanged += (s, e) => ticks++;
+            game.Players[0].PropertyChanged += (s, e) => ticks++;
+            Thread.Sleep(1500);
+            Assert.Equal(0, ticks);
         }
 
         [Fact]
         public void ANamePickedForASeatIsKeptForTheNextGame()
         {
-            var phone = Game(2).Tap("Picker", typed: "Player 2");
+            var phone = Game(3).Tap("Picker", 3, typed: "Player 1");
+            phone.Tap("(back.png)", answers: "y\n").Tap("2").Tap("Picker", typed: "Player 2");
             Assert.Equal("Player 2", Player(phone, 0).PlayerName);
 
+            // A seat that a smaller game leaves out keeps its name.
             phone.Tap("(back.png)", answers: "y\n").Tap("3");
-            Assert.Equal(new[] { "Player 2", "Player 2", "Player 3" }, phone.ViewModel<IngameViewModel>().Players.Select(p => p.PlayerName));
+            Assert.Equal(new[] { "Player 2", "Player 2", "Player 1" }, phone.ViewModel<IngameViewModel>().Players.Select(p => p.PlayerName));
         }
     }
 }

@@ -39,8 +39,7 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
             _settings = settings;
 
             // Fires at once and then every second, so Time is refreshed within a second of the
-            // minute changing. The timer is created for the lifetime of the view model and is not
-            // stopped in this class.
+            // minute changing. The timer is stopped while the view is off screen.
             _timer = new Timer(_timerCallback, this, new TimeSpan(0, 0, 0), new TimeSpan(0, 0, 1));
         }
 
@@ -53,6 +52,10 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
             // The subscription lasts only while the view is on screen, so touches elsewhere close
             // any open dice only while the game is visible.
             Mvx.Resolve<IGlobalTouch>().Subscribe(HideDices);
+            // The clocks, too, run only while the view is on screen, so a game that is left stops
+            // ticking and is no longer kept alive by its timers.
+            _timer.Change(TimeSpan.Zero, new TimeSpan(0, 0, 1));
+            Players.ForEach(p => p.ViewAppearing());
         }
 
         public override void ViewDisappeared()
@@ -60,6 +63,8 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
             base.ViewDisappeared();
 
             Mvx.Resolve<IGlobalTouch>().Unsubscribe(HideDices);
+            _timer.Change(Timeout.Infinite, Timeout.Infinite);
+            Players.ForEach(p => p.ViewDisappeared());
         }
 
         public void HideDices(Object sender, EventArgs args)
@@ -147,9 +152,9 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
         {
             if (e.PropertyName == nameof(PlayerViewModel.PlayerName))
             {
-                // Six slots matches the largest player count handled in ResetGame; seats beyond
-                // _numPlayers stay null in the saved list.
-                var names = new string[6];
+                // The saved list holds six seats, the largest player count handled in ResetGame;
+                // seats beyond _numPlayers keep the names saved before.
+                var names = _settings.SelectedPlayers;
                 for (int i = 0; i < _numPlayers; i++)
                     names[i] = Players[i].PlayerName;
 
@@ -178,22 +183,24 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
             // Cancels any announcement still running, so a new name or pause message replaces the
             // old one instead of queueing behind it.
             _textToSpeechCancellationSource?.Cancel();
-            _textToSpeechCancellationSource = new CancellationTokenSource();
+            var cancellationSource = _textToSpeechCancellationSource = new CancellationTokenSource();
 
             // The installed languages are looked up once and the result is kept. If no language or
             // more than one reports the country "USA", the locale stays null and the lookup runs
             // again on the next call.
             if (!_textToSpeechLocale.HasValue)
-                _textToSpeechLocale = (await CrossTextToSpeech.Current.GetInstalledLanguages()).SingleOrDefault(l => l.Country == "USA");
+            {
+                var locales = (await CrossTextToSpeech.Current.GetInstalledLanguages()).Where(l => l.Country == "USA").ToList();
+                _textToSpeechLocale = locales.Count == 1 ? locales[0] : (CrossLocale?)null;
+            }
 
-            await CrossTextToSpeech.Current.Speak(text, locale: _textToSpeechLocale, cancelToken: _textToSpeechCancellationSource.Token)
+            await CrossTextToSpeech.Current.Speak(text, locale: _textToSpeechLocale, cancelToken: cancellationSource.Token)
                     .ContinueWith(p => 
                         { 
-                            // This continuation runs after any earlier Speak has already put a new
-                            // source in the field, so it can dispose and clear a newer call's
-                            // source. The null-conditional keeps a second clear from throwing.
-                            _textToSpeechCancellationSource?.Dispose(); 
-                            _textToSpeechCancellationSource = null;
+                            // A newer Speak may have put its own source in the field already, so
+                            // the field is cleared only while it still holds this call's source.
+                            Interlocked.CompareExchange(ref _textToSpeechCancellationSource, null, cancellationSource);
+                            cancellationSource.Dispose();
                         }
                     );
         }
@@ -339,9 +346,8 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
 
         protected override async Task Back()
         {
-            if (await _userDialogs.ConfirmAsync("Do you really want to exit the game?", "Warning"))
-                Close(this);
-            else
+            // Declined, or a close that is refused, leaves the game on screen.
+            if (!await _userDialogs.ConfirmAsync("Do you really want to exit the game?", "Warning") || !Close(this))
                 CancelNavigation();
         }
 

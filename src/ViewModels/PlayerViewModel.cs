@@ -262,9 +262,9 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
         {
             get
             {
-                // Reanimation overrides every death cause: commander damage above 21 from any
+                // Reanimation overrides every death cause: commander damage of 21 or more from any
                 // single opponent, health at or below zero, or an active timer that has run out.
-                return (CommanderDamage.Values.Any((v) => v > 21) || Health <= 0 || (_settings.IsPlayerTimerActive && Minutes <= 0 && Seconds <= 0)) && !IsReanimated;
+                return (CommanderDamage.Values.Any((v) => v >= 21) || Health <= 0 || (_settings.IsPlayerTimerActive && Minutes <= 0 && Seconds <= 0)) && !IsReanimated;
             }
         }
 
@@ -525,10 +525,24 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
             Seconds = 0;
             _settings = settings;
             _timerCallback = TimerTick;
-            // The timer starts at once and fires every second for the life of this view model;
+            // The timer starts at once and fires every second while the game is on screen;
             // _timerCallback is kept in a field so the delegate stays referenced alongside the
             // timer.
             _timer = new Timer(_timerCallback, this, new TimeSpan(0,0,0), new TimeSpan(0,0,1));
+        }
+
+        /// <summary>
+        /// The game screen hands on its own appearing and disappearing, so the clock stops while
+        /// the game is off screen and goes on, a second later, when it is back.
+        /// </summary>
+        public override void ViewAppearing()
+        {
+            _timer.Change(new TimeSpan(0, 0, 1), new TimeSpan(0, 0, 1));
+        }
+
+        public override void ViewDisappeared()
+        {
+            _timer.Change(Timeout.Infinite, Timeout.Infinite);
         }
 
         /// <summary>

@@ -54,8 +54,16 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
             _isNavigating = true;
             SetBusy();
             // The flag stays set after the await; it is cleared only by ViewDisappeared or
-            // CancelNavigation.
-            await navigationAction();
+            // CancelNavigation, which also runs when the navigation throws.
+            try
+            {
+                await navigationAction();
+            }
+            catch
+            {
+                CancelNavigation();
+                throw;
+            }
         }
 
         protected void CancelNavigation()
@@ -99,7 +107,9 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
                 return;
             }
 
-            await _navigationService.Close(this);
+            // A refused close leaves this view on screen, so the busy dialog and guard are released.
+            if (!await _navigationService.Close(this))
+                CancelNavigation();
         }
     }
 }
