@@ -10,14 +10,13 @@ using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using PropertyChanged;
 using Xamarin.Forms;
-using PlayerParameterViewModel = MagicCommanderLifeCounter.Core.ViewModels.IngameParameterViewModel;
 using Plugin.TextToSpeech.Abstractions;
 using Plugin.TextToSpeech;
 using MagicCommanderLifeCounter.Core.Helpers;
 
 namespace MagicCommanderLifeCounter.Core.ViewModels
 {
-    public class IngameViewModel : ViewModelBase, IMvxViewModel<PlayerParameterViewModel>
+    public class IngameViewModel : ViewModelBase, IMvxViewModel<IngameParameterViewModel>
     {
         private readonly IAppSettings _settings;
         private int _numPlayers;
@@ -78,7 +77,7 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
             }
         }
 
-        public void Prepare(PlayerParameterViewModel parameter)
+        public void Prepare(IngameParameterViewModel parameter)
         {
             _numPlayers = parameter.NumPlayers;
 
