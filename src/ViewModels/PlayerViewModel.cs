@@ -20,7 +20,7 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
 
         private int _diceValue;
         private int _playerNumber;
-        private int _commanderIdNumber;
+        private int _commanderDamageId;
         private string _playerName;
         private int _playerCount;
         private List<string> _playerNames;
@@ -62,12 +62,12 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
 
         public int CommanderDamageId
         {
-            get { return _commanderIdNumber; }
+            get { return _commanderDamageId; }
             set
             {
-                if (_commanderIdNumber == value) { return; }
+                if (_commanderDamageId == value) { return; }
 
-                _commanderIdNumber = value;
+                _commanderDamageId = value;
                 RaisePropertyChanged(() => HealthDisplay);
                 RaisePropertyChanged(() => IsCommanderButtonVisible);
                 RaisePropertyChanged(() => HealthUpdateCommand);
