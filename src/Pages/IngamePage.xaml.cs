@@ -342,17 +342,17 @@ namespace MagicCommanderLifeCounter.Core.Pages
 
             private static GridLength IdiomLength(GridLength phone, GridLength tablet)
             {
-                // The explicit cast picks the phone or tablet value for the running device idiom.
-                // Other idioms get the type's default, which for GridLength is 0 and for double is
-                // 0.
-                return (GridLength)new OnIdiom<GridLength> { Phone = phone, Tablet = tablet };
+                // The conversion to GridLength picks the phone or tablet value for the running
+                // device idiom. Other idioms get the type's default, which for GridLength is 0 and
+                // for double is 0.
+                return new OnIdiom<GridLength> { Phone = phone, Tablet = tablet };
             }
 
             private static double IdiomSize(double phone, double tablet)
             {
                 // On an idiom that is neither phone nor tablet this yields 0, for example a font
                 // size of 0.
-                return (double)new OnIdiom<double> { Phone = phone, Tablet = tablet };
+                return new OnIdiom<double> { Phone = phone, Tablet = tablet };
             }
 
             /// <summary>

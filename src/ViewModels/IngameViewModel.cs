@@ -39,7 +39,7 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
 
             // Fires at once and then every second, so Time is refreshed within a second of the
             // minute changing. The timer is stopped while the view is off screen.
-            _timer = new Timer(_timerCallback, this, new TimeSpan(0, 0, 0), new TimeSpan(0, 0, 1));
+            _timer = new Timer(_timerCallback, this, TimeSpan.Zero, new TimeSpan(0, 0, 1));
         }
 
 

@@ -528,7 +528,7 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
             // The timer starts at once and fires every second while the game is on screen;
             // _timerCallback is kept in a field so the delegate stays referenced alongside the
             // timer.
-            _timer = new Timer(_timerCallback, this, new TimeSpan(0,0,0), new TimeSpan(0,0,1));
+            _timer = new Timer(_timerCallback, this, TimeSpan.Zero, new TimeSpan(0,0,1));
         }
 
         /// <summary>

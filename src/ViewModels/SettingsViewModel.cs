@@ -184,9 +184,7 @@ namespace MagicCommanderLifeCounter.Core.ViewModels
                     {
                         ConfirmConfig config = new ConfirmConfig();
                         config.Message = "Do you really want to remove selected players?";
-                        var returnValue = await _userDialogs.ConfirmAsync(config);
-
-                        if (returnValue == true)
+                        if (await _userDialogs.ConfirmAsync(config))
                         {
                             var playerNames = PlayerNames.Where(p => !p.IsSelected).Select(p => p.PlayerName);
                             PlayerNames = CreatePlayerNameViewModels(playerNames);
